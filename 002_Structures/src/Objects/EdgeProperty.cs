@@ -1,0 +1,30 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+
+namespace Structures.Objects
+{
+    public class EdgeProperty
+    {
+        public enum Colors
+        {
+            White,
+            Black
+        }
+
+        public EdgeProperty(Colors color, bool shape)
+        {
+            Color = color;
+            Shape = shape;
+        }
+
+        /// <summary>
+        /// Stored in JSON under the key "Colors" as the enum name, so renaming a member breaks
+        /// loading of saved files.
+        /// </summary>
+        [JsonConverter(typeof(StringEnumConverter))] 
+        [JsonProperty("Colors")]
+        public Colors Color { get; set; }
+        public bool Shape { get; set; }
+    }
+}
