@@ -89,6 +89,8 @@ namespace Structures.Helpers
                 Console.WriteLine();
             }
 
+            PrintMesh();
+
             // The finished flag is set only after every row has been visited, so anything waiting
             // on it sees a full grid.
             DataService.Instance.SetAlgorithmFinished(true);

@@ -165,10 +165,10 @@ namespace Structures.Helpers
                         Console.WriteLine($"Položka partitury: řádek: {itemRow}, sloupec: {itemColumn}, název elementu: {elementName}, koeficient: {itemCoef}");
                     }
                     var partiton = new Objects.Partition(rowsCount, columnCount, coefficient, selectedRule, items);
-                    // The check runs on the shared DataService instance, not on the local
-                    // partition. On a mismatch the user sees a message box and null is returned.
+                    // The partition just read is checked against the current structure. On a
+                    // mismatch the user sees a message box and null is returned.
                     // Callers must treat null as "nothing loaded".
-                    if (DataService.Instance.IsPartitionValidToStructue())
+                    if (DataService.Instance.IsPartitionValidToStructue(partiton))
                     {
                         return partiton;
                     }

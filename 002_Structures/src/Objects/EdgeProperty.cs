@@ -19,11 +19,11 @@ namespace Structures.Objects
         }
 
         /// <summary>
-        /// Stored in JSON under the key "Colors" as the enum name, so renaming a member breaks
+        /// Stored in JSON under the key "Color" as the enum name, so renaming a member breaks
         /// loading of saved files.
         /// </summary>
         [JsonConverter(typeof(StringEnumConverter))] 
-        [JsonProperty("Colors")]
+        [JsonProperty("Color")]
         public Colors Color { get; set; }
         public bool Shape { get; set; }
     }
