@@ -3,7 +3,7 @@ using System;
 namespace Updater
 {
     /// <summary>
-    /// Descifrado de la ruta del repositorio y de los datos de actualización.
+    /// Sustituto del descifrado de la ruta del repositorio y de los datos de actualización.
     /// Los datos que descifra están ocultos en el formulario a propósito; esta copia
     /// del proyecto no los descifra ni trae el descifrador, por eso cada método lanza
     /// una excepción y el formulario termina en su propio aviso de error (103).
