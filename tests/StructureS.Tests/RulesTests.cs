@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Xunit;
 using static StructureS.Tests.TestSupport;
 
@@ -49,6 +50,35 @@ namespace StructureS.Tests
             StartOnRow(rule, "1a", " ");
 
             Assert.Equal(new[] { "1a", expected }, Row());
+        }
+
+        private static Element Tile(string name, EdgeProperty north, EdgeProperty west)
+        {
+            return new Element(name, 1, name + ".png", north, north, north, west);
+        }
+
+        [Theory]
+        [InlineData(0, EdgeProperty.Colors.White, false, EdgeProperty.Colors.Black, true)]
+        [InlineData(3, EdgeProperty.Colors.Black, true, EdgeProperty.Colors.White, false)]
+        public void NorthAndWestNeighbours_FallBackToEitherSideInColourAndShape(int rule, EdgeProperty.Colors northColor, bool northShape, EdgeProperty.Colors westColor, bool westShape)
+        {
+            // No tile fits both sides in colour or in shape. A and C fit one side in colour, A and
+            // B one side in shape, so only A passes both filters.
+            EdgeProperty whiteFlat = new EdgeProperty(EdgeProperty.Colors.White, false);
+            DataService.Instance.SetStructure(new Structure("Tri", 1, 1, new List<Element>
+            {
+                Tile("A", whiteFlat, whiteFlat), Tile("B", new EdgeProperty(EdgeProperty.Colors.Black, false), whiteFlat),
+                Tile("C", new EdgeProperty(EdgeProperty.Colors.White, true), whiteFlat)
+            }, new List<Rule> { new Rule(0, true, true), new Rule(3, false, false) }));
+            DataService.Instance.SetPartition(new Partition(2, 2, 0.75, rule, new List<PartitonItem>()));
+            List<Tuple<string, EdgeProperty>> neighbours = new List<Tuple<string, EdgeProperty>>
+            {
+                Tuple.Create("N", new EdgeProperty(northColor, northShape)), Tuple.Create("W", new EdgeProperty(westColor, westShape))
+            };
+
+            object fit = typeof(Algorithm).GetMethod("FindItemsToFit", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { neighbours, 1 });
+
+            Assert.Equal(new[] { "A" }, ((List<Element>)fit).Select(x => x.Name));
         }
 
         [Fact]

@@ -56,7 +56,12 @@ namespace ActualilzaStructureS
                 Process[] processCollection = Process.GetProcessesByName("StructureS");
                 if (processCollection.Count() > 0)
                 {
-                    processCollection[0].Kill();
+                    // Terminamos cada instancia y esperamos su cierre para liberar sus archivos
+                    foreach (Process proceso in processCollection)
+                    {
+                        proceso.Kill();
+                        proceso.WaitForExit();
+                    }
                 }
 
                 //Presentamos el año actual en pie de página
@@ -131,6 +136,8 @@ namespace ActualilzaStructureS
                             this.Dispose();
                             // Terminamos de ejecutar la aplicación.
                             Application.Exit();
+                            // No continuamos ni marcamos la versión como actualizada
+                            return;
                         }
                         finally
                         {

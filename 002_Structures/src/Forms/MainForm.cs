@@ -145,9 +145,9 @@ namespace Structures.Forms
             // Nastavení rozložení komponent a druhů zobrazení.
             InitializeComponent();
 
+            BusyWindow busyWindow = new BusyWindow();
             try
             {
-                BusyWindow busyWindow = new BusyWindow();
                 busyWindow.Show();
                 busyWindow.Update();
                 // Ihned načtena definice Struktury pro Černobílé s diferencí 500;
@@ -163,8 +163,7 @@ namespace Structures.Forms
             }
             catch (System.IO.IOException)
             {
-                // When the file fails to load, the busy window opened above is not closed on this
-                // path.
+                busyWindow.Close();
                 System.Windows.Forms.MessageBox.Show("Nepodařilo načíst soubor " + CernobilaStrukturaFileName + ".");
             }
 
@@ -245,11 +244,11 @@ namespace Structures.Forms
         /// <param name="e"></param>
         private void pictureBoxMesh_MouseClick(object sender, MouseEventArgs e)
         {
-            // MeshItemSize is a float, so the division is not an integer division, and Ceiling
-            // turns pixels into 1-based cell numbers. For example, Y = 40 gives 40 / 32 = 1.25,
-            // which rounds up to row 2. Pixels 1–32 map to row 1 and pixels 33–64 to row 2.
-            Int32 row = (int)Math.Ceiling(e.Y / MeshItemSize);
-            Int32 column = (int)Math.Ceiling(e.X / MeshItemSize);
+            // MeshItemSize is a float, so the division is not an integer division, and Floor plus
+            // one turns pixels into 1-based cell numbers. For example, Y = 40 gives 40 / 32 = 1.25,
+            // which gives row 2. Pixels 0–31 map to row 1 and pixels 32–63 to row 2.
+            Int32 row = (int)Math.Floor(e.Y / MeshItemSize) + 1;
+            Int32 column = (int)Math.Floor(e.X / MeshItemSize) + 1;
 
             // Uložíme pozici kliknutí; levým tlačítkem kreslíme do mřížky.
             DataService.Instance.SetClickedCellCoordination(row, column);
@@ -342,8 +341,8 @@ namespace Structures.Forms
         /// <param name="e"></param>
         private void pictureBoxMesh_MouseMove(object sender, MouseEventArgs e)
         {
-            Int32 row = (int)Math.Ceiling(e.Y / MeshItemSize);
-            Int32 column = (int)Math.Ceiling(e.X / MeshItemSize);
+            Int32 row = (int)Math.Floor(e.Y / MeshItemSize) + 1;
+            Int32 column = (int)Math.Floor(e.X / MeshItemSize) + 1;
 
             labelClickPosition.Text = "Pozice kurzoru v mřížče: " + row + ". řádek, " + column + ". sloupec";
         }
@@ -383,7 +382,7 @@ namespace Structures.Forms
         /// <returns></returns>
         private Point GetCellXY(Int32 row, Int32 column)
         {
-            // This is the inverse of the Ceiling mapping used for mouse clicks. Row 2, column 3
+            // This is the inverse of the Floor mapping used for mouse clicks. Row 2, column 3
             // gives the top-left corner (64, 32), because cells are numbered from 1.
             Int32 x = (Int32)((column - 1) * MeshItemSize);
             Int32 y = (Int32)((row - 1) * MeshItemSize);
@@ -523,7 +522,11 @@ namespace Structures.Forms
             {
                 graphics.DrawLine(pen, 0, MeshItemSize * row, pictureBoxMesh.Width, MeshItemSize * row);
             }
+            graphics.Dispose();
+            pen.Dispose();
+            Image previousImage = pictureBoxMesh.Image;
             pictureBoxMesh.Image = image;
+            previousImage?.Dispose();
         }
 
         /// <summary>
@@ -562,6 +565,7 @@ namespace Structures.Forms
             // Nejdříve získáme obrázek již aktuálně v mřížce...
             Image image = new Bitmap(this.pictureBoxMesh.Image);
             Graphics graphics = Graphics.FromImage(image);
+            Font font = new Font(FontFamily.GenericSansSerif, 17);
             Point point = GetCellXY(row, column);
             // Kreslíme do právě zvolené buňky
             try
@@ -569,13 +573,20 @@ namespace Structures.Forms
                 // Chceme buňku nejdříve vybílit 
                 graphics.FillRectangle(Brushes.White, point.X + 1, point.Y + 1, MeshItemSize - 1, MeshItemSize - 1);
                 // A pak doplnit.
-                graphics.DrawString(itemToDraw, new Font(FontFamily.GenericSansSerif, 17), Brushes.Black, point.X, point.Y);
-                // Po dokončení kreslení vložíme obrázek do mřížky.
+                graphics.DrawString(itemToDraw, font, Brushes.Black, point.X, point.Y);
+                // Po dokončení kreslení vložíme obrázek do mřížky a uvolníme ten předchozí.
+                Image previousImage = this.pictureBoxMesh.Image;
                 this.pictureBoxMesh.Image = image;
+                previousImage.Dispose();
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
+            }
+            finally
+            {
+                graphics.Dispose();
+                font.Dispose();
             }
         }
 
@@ -611,10 +622,13 @@ namespace Structures.Forms
                             Point point = new Point((item.Column - 1) * DataService.Instance.GetStructure().ElementWidth,
                                                                        (item.Row - 1) * DataService.Instance.GetStructure().ElementHeight);
                             // The image file is read from ImagePath for every cell separately, so
-                            // a 22 × 11 grid opens 242 files.
-                            graphics.DrawImage(Image.FromFile(DataService.Instance.GetStructure().Elements.Find(x => x.Name == item.ElementName).ImagePath),
+                            // a 22 × 11 grid opens 242 files, and each is released once drawn.
+                            using (Image elementImage = Image.FromFile(DataService.Instance.GetStructure().Elements.Find(x => x.Name == item.ElementName).ImagePath))
+                            {
+                                graphics.DrawImage(elementImage,
                                                                           point.X, point.Y, DataService.Instance.GetStructure().ElementWidth,
                                                                           DataService.Instance.GetStructure().ElementHeight);
+                            }
                         }
                     }
 
@@ -638,7 +652,9 @@ namespace Structures.Forms
                     DataService.Instance.SetLastSavedPictureName(pictureName + ".png");
                     labelPicture.Show();
                     pictureBoxPicture.SizeMode = PictureBoxSizeMode.Zoom;
+                    Image previousPicture = pictureBoxPicture.Image;
                     pictureBoxPicture.Image = output;
+                    previousPicture?.Dispose();
                     buttonBackToTreviousPartition.Show();
                 }
             }
@@ -713,8 +729,13 @@ namespace Structures.Forms
                     // Aktualizujeme popisky vstupních polí a nastavení.
                     numericUpDownCoefficient.Value = (decimal)DataService.Instance.GetPartition().Coefficient;
                     // FindStringExact returns -1 when the saved rule number is not among the
-                    // loaded structure's rules. That index clears the selection.
-                    comboBoxRules.SelectedIndex = comboBoxRules.FindStringExact(DataService.Instance.GetPartition().SelectedRule.ToString());
+                    // loaded structure's rules. The current selection then stays, so a rule is
+                    // still chosen when the algorithm starts.
+                    Int32 ruleIndex = comboBoxRules.FindStringExact(DataService.Instance.GetPartition().SelectedRule.ToString());
+                    if (ruleIndex >= 0)
+                    {
+                        comboBoxRules.SelectedIndex = ruleIndex;
+                    }
                     labelPicture.Hide();
                     pictureBoxPicture.Image = null;
                     buttonBackToTreviousPartition.Hide();
@@ -819,7 +840,11 @@ namespace Structures.Forms
                     {
                         // Aktualizujeme popisky vstupních polí a nastavení.
                         numericUpDownCoefficient.Value = (decimal)DataService.Instance.GetPartition().Coefficient;
-                        comboBoxRules.SelectedIndex = comboBoxRules.FindStringExact(DataService.Instance.GetPartition().SelectedRule.ToString());
+                        Int32 ruleIndex = comboBoxRules.FindStringExact(DataService.Instance.GetPartition().SelectedRule.ToString());
+                        if (ruleIndex >= 0)
+                        {
+                            comboBoxRules.SelectedIndex = ruleIndex;
+                        }
                         labelPicture.Hide();
                         pictureBoxPicture.Image = null;
                         buttonBackToTreviousPartition.Hide();

@@ -7,6 +7,12 @@ namespace Structures.Helpers
     internal static class Algorithm
     {
         /// <summary>
+        /// One generator for the whole run, so cells filled within the same clock tick do not
+        /// repeat the same seed and the same pick.
+        /// </summary>
+        private static readonly Random rnd = new Random();
+
+        /// <summary>
         /// Prints the grid with 1-based column headers and row labels. Placed cells show the
         /// element name, and empty cells show +, - or blank for their coefficient.
         /// </summary>
@@ -459,6 +465,10 @@ namespace Structures.Helpers
                     if (north != null && west != null)
                     {
                         itemsToFitByColor = DataService.Instance.GetStructure().Elements.FindAll(x => x.Group == group && x.North.Color == north.Color && x.West.Color == west.Color);
+                        if (itemsToFitByColor.Count == 0)
+                        {
+                            itemsToFitByColor = DataService.Instance.GetStructure().Elements.FindAll(x => x.Group == group && (x.North.Color == north.Color || x.West.Color == west.Color));
+                        }
                     }
                     if (east != null && south != null)
                     {
@@ -577,6 +587,10 @@ namespace Structures.Helpers
                     if (north != null && west != null)
                     {
                         itemsToFitByColor = DataService.Instance.GetStructure().Elements.FindAll(x => x.Group == group && x.North.Color != north.Color && x.West.Color != west.Color);
+                        if (itemsToFitByColor.Count == 0)
+                        {
+                            itemsToFitByColor = DataService.Instance.GetStructure().Elements.FindAll(x => x.Group == group && (x.North.Color != north.Color || x.West.Color != west.Color));
+                        }
                     }
                     if (east != null && south != null)
                     {
@@ -692,6 +706,10 @@ namespace Structures.Helpers
                     if (north != null && west != null)
                     {
                         itemsToFitByShape = DataService.Instance.GetStructure().Elements.FindAll(x => x.Group == group && x.North.Shape == north.Shape && x.West.Shape == west.Shape);
+                        if (itemsToFitByShape.Count == 0)
+                        {
+                            itemsToFitByShape = DataService.Instance.GetStructure().Elements.FindAll(x => x.Group == group && (x.North.Shape == north.Shape || x.West.Shape == west.Shape));
+                        }
                     }
                     if (east != null && south != null)
                     {
@@ -805,6 +823,10 @@ namespace Structures.Helpers
                     if (north != null && west != null)
                     {
                         itemsToFitByShape = DataService.Instance.GetStructure().Elements.FindAll(x => x.Group == group && x.North.Shape != north.Shape && x.West.Shape != west.Shape);
+                        if (itemsToFitByShape.Count == 0)
+                        {
+                            itemsToFitByShape = DataService.Instance.GetStructure().Elements.FindAll(x => x.Group == group && (x.North.Shape != north.Shape || x.West.Shape != west.Shape));
+                        }
                     }
                     if (east != null && south != null)
                     {
@@ -917,7 +939,6 @@ namespace Structures.Helpers
         /// </summary>
         private static string GetRandomElement(List<Element> elements)
         {
-            Random rnd = new Random();
             string randomElement = elements[rnd.Next(elements.Count)].Name;
 
             Console.WriteLine("Vybiram element: " + randomElement);
