@@ -109,7 +109,7 @@ namespace StructureS.Tests
                     Assert.Equal(tile.GetPixel(0, 0), picture.GetPixel(100, 100));
                 }
                 Assert.NotNull(Field<PictureBox>(form, "pictureBoxPicture").Image);
-                Assert.True(Field<Button>(form, "buttonBackToTreviousPartition").Visible);
+                Assert.True(Field<Button>(form, "buttonBackToPreviousPartition").Visible);
             }
         }
 
@@ -122,7 +122,7 @@ namespace StructureS.Tests
                 DataService.Instance.SetPartition(new Partition(2, 3, 0.75, 0, new List<PartitonItem>()));
                 form.NewPartiton();
                 DataService.Instance.UpdatePartitionItem(1, 2, "2b");
-                Button back = Field<Button>(form, "buttonBackToTreviousPartition");
+                Button back = Field<Button>(form, "buttonBackToPreviousPartition");
 
                 Field<Button>(form, "buttonStartAlgorithm").PerformClick();
                 Assert.All(DataService.Instance.GetPartition().Items, x => Assert.NotNull(x.ElementName));

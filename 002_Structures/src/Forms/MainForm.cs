@@ -123,7 +123,7 @@ namespace Structures.Forms
         /// Tlačítko návratu k předchozí partituře. Táto partitura je upravena
         /// a vykreslena na výstupní náhled při spuštění algoritmu.
         /// </summary>
-        private Button buttonBackToTreviousPartition;
+        private Button buttonBackToPreviousPartition;
         
         /// <summary>
         /// Kontejner pro potřeby aplikace.
@@ -655,7 +655,7 @@ namespace Structures.Forms
                     Image previousPicture = pictureBoxPicture.Image;
                     pictureBoxPicture.Image = output;
                     previousPicture?.Dispose();
-                    buttonBackToTreviousPartition.Show();
+                    buttonBackToPreviousPartition.Show();
                 }
             }
             catch (Exception ex)
@@ -738,7 +738,7 @@ namespace Structures.Forms
                     }
                     labelPicture.Hide();
                     pictureBoxPicture.Image = null;
-                    buttonBackToTreviousPartition.Hide();
+                    buttonBackToPreviousPartition.Hide();
                     // "Odkreslíme" předchozí rozpisku...
                     DrawGrid();
 
@@ -847,7 +847,7 @@ namespace Structures.Forms
                         }
                         labelPicture.Hide();
                         pictureBoxPicture.Image = null;
-                        buttonBackToTreviousPartition.Hide();
+                        buttonBackToPreviousPartition.Hide();
                         // "Odkreslíme" předchozí rozpisku...
                         DrawGrid();
 
@@ -901,7 +901,7 @@ namespace Structures.Forms
             DrawGrid();
             labelPicture.Hide();
             pictureBoxPicture.Image = null;
-            buttonBackToTreviousPartition.Hide();
+            buttonBackToPreviousPartition.Hide();
             DataService.Instance.SetLastSavedPictureName(null);
             busyWindow.Close();
         }
@@ -927,7 +927,7 @@ namespace Structures.Forms
 
             labelPicture.Hide();
             pictureBoxPicture.Image = null;
-            buttonBackToTreviousPartition.Hide();
+            buttonBackToPreviousPartition.Hide();
             // "Odkreslíme" aktuální rozpisku...
             DrawGrid();
 
@@ -1000,7 +1000,7 @@ namespace Structures.Forms
             this.toolStripMenuItemDrawStructureFromSavedPartition = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemSavePartition = new System.Windows.Forms.ToolStripMenuItem();
             this.splitter1 = new System.Windows.Forms.Splitter();
-            this.buttonBackToTreviousPartition = new System.Windows.Forms.Button();
+            this.buttonBackToPreviousPartition = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxMesh)).BeginInit();
             this.flowLayoutPanelEnvinronment.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownCoefficient)).BeginInit();
@@ -1222,17 +1222,17 @@ namespace Structures.Forms
             this.splitter1.TabIndex = 28;
             this.splitter1.TabStop = false;
             // 
-            // buttonBackToTreviousPartition
+            // buttonBackToPreviousPartition
             // 
-            this.buttonBackToTreviousPartition.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-            this.buttonBackToTreviousPartition.Location = new System.Drawing.Point(1005, 1047);
-            this.buttonBackToTreviousPartition.Name = "buttonBackToTreviousPartition";
-            this.buttonBackToTreviousPartition.Size = new System.Drawing.Size(857, 70);
-            this.buttonBackToTreviousPartition.TabIndex = 29;
-            this.buttonBackToTreviousPartition.Text = "Návrat k předchozí partituře";
-            this.buttonBackToTreviousPartition.UseVisualStyleBackColor = true;
-            this.buttonBackToTreviousPartition.Visible = false;
-            this.buttonBackToTreviousPartition.Click += new System.EventHandler(this.buttonBackToPreviousPartition_Click);
+            this.buttonBackToPreviousPartition.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.buttonBackToPreviousPartition.Location = new System.Drawing.Point(1005, 1047);
+            this.buttonBackToPreviousPartition.Name = "buttonBackToPreviousPartition";
+            this.buttonBackToPreviousPartition.Size = new System.Drawing.Size(857, 70);
+            this.buttonBackToPreviousPartition.TabIndex = 29;
+            this.buttonBackToPreviousPartition.Text = "Návrat k předchozí partituře";
+            this.buttonBackToPreviousPartition.UseVisualStyleBackColor = true;
+            this.buttonBackToPreviousPartition.Visible = false;
+            this.buttonBackToPreviousPartition.Click += new System.EventHandler(this.buttonBackToPreviousPartition_Click);
             // 
             // MainForm
             // 
@@ -1240,7 +1240,7 @@ namespace Structures.Forms
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoSize = true;
             this.ClientSize = new System.Drawing.Size(1874, 1129);
-            this.Controls.Add(this.buttonBackToTreviousPartition);
+            this.Controls.Add(this.buttonBackToPreviousPartition);
             this.Controls.Add(this.splitter1);
             this.Controls.Add(this.textBoxStructureNameValue);
             this.Controls.Add(this.labelPicture);
