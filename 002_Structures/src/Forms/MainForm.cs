@@ -632,7 +632,6 @@ namespace Structures.Forms
                         }
                     }
 
-                    Image output = image;
                     // The file name is built from the structure name, the size as rows x columns,
                     // "V" plus the rule number and "c" plus the coefficient, followed by a
                     // timestamp. The timestamp is formatted with the invariant culture so it looks
@@ -645,7 +644,7 @@ namespace Structures.Forms
                                                                "_" + DateTime.Now.ToString("yyyyMMdd_HH_mm_ss", DateTimeFormatInfo.InvariantInfo);
                     // The path is relative, so the PNG is written to the process working
                     // directory. The same relative name is kept for the double-click opener.
-                    output.Save(pictureName + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                    image.Save(pictureName + ".png", System.Drawing.Imaging.ImageFormat.Png);
 
                     // The double-click handler on the preview opens this name. Until a picture has
                     // been saved it holds no name, and NewPartiton resets it to null.
@@ -653,7 +652,7 @@ namespace Structures.Forms
                     labelPicture.Show();
                     pictureBoxPicture.SizeMode = PictureBoxSizeMode.Zoom;
                     Image previousPicture = pictureBoxPicture.Image;
-                    pictureBoxPicture.Image = output;
+                    pictureBoxPicture.Image = image;
                     previousPicture?.Dispose();
                     buttonBackToPreviousPartition.Show();
                 }
@@ -860,10 +859,10 @@ namespace Structures.Forms
                         busyWindow.Close();
                     } else
                     {
-                        DialogResult result3 = MessageBox.Show("Vybraný soubor neobsahuje kompletní partituru. " +
+                        DialogResult dialogResult = MessageBox.Show("Vybraný soubor neobsahuje kompletní partituru. " +
                             "Přejete si načíst jiný soubor s partiturou?", "Načíst partituru?", MessageBoxButtons.YesNo,
                             MessageBoxIcon.Question);
-                        if (result3 == DialogResult.Yes)
+                        if (dialogResult == DialogResult.Yes)
                         {
                             busyWindow.Close();
                             // PerformClick re-enters this same handler, so each refusal can open
@@ -871,7 +870,7 @@ namespace Structures.Forms
                             // chosen.
                             toolStripMenuItemDrawStructureFromSavedPartition.PerformClick();
                         }
-                        if(result3 == DialogResult.No)
+                        if(dialogResult == DialogResult.No)
                         {
                             busyWindow.Close();
                         }
