@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.IO.Compression;
 using Newtonsoft.Json;
 using Updater;
-using System.Diagnostics.Eventing.Reader;
 
 namespace ActualilzaStructureS
 {
@@ -246,8 +245,8 @@ namespace ActualilzaStructureS
             #endregion
         }
         #region componentes inicializados
-        private Panel panel2;
-        private PictureBox pictureBox1;
+        private Panel pnlproceso;
+        private PictureBox pcblogo;
         private Label lblsupprpaht;
         private Panel panel1;
         private Label lblversionactual;
@@ -275,8 +274,8 @@ namespace ActualilzaStructureS
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Frm_obtania_actualizador));
-            this.panel2 = new System.Windows.Forms.Panel();
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.pnlproceso = new System.Windows.Forms.Panel();
+            this.pcblogo = new System.Windows.Forms.PictureBox();
             this.lblsupprpaht = new System.Windows.Forms.Label();
             this.panel1 = new System.Windows.Forms.Panel();
             this.lblversionactual = new System.Windows.Forms.Label();
@@ -288,32 +287,32 @@ namespace ActualilzaStructureS
             this.pnlpie = new System.Windows.Forms.Panel();
             this.lblversion = new System.Windows.Forms.Label();
             this.lblcopyrigth = new System.Windows.Forms.Label();
-            this.panel2.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            this.pnlproceso.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pcblogo)).BeginInit();
             this.panel1.SuspendLayout();
             this.pnlpie.SuspendLayout();
             this.SuspendLayout();
             // 
             // pnlproceso
             // 
-            this.panel2.BackColor = System.Drawing.Color.White;
-            this.panel2.Controls.Add(this.pictureBox1);
-            this.panel2.Location = new System.Drawing.Point(16, 1);
-            this.panel2.Name = "pnlproceso";
-            this.panel2.Size = new System.Drawing.Size(606, 120);
-            this.panel2.TabIndex = 60;
+            this.pnlproceso.BackColor = System.Drawing.Color.White;
+            this.pnlproceso.Controls.Add(this.pcblogo);
+            this.pnlproceso.Location = new System.Drawing.Point(16, 1);
+            this.pnlproceso.Name = "pnlproceso";
+            this.pnlproceso.Size = new System.Drawing.Size(606, 120);
+            this.pnlproceso.TabIndex = 60;
             // 
             // pcblogo
             // 
-            this.pictureBox1.ErrorImage = null;
-            this.pictureBox1.Image = ((System.Drawing.Image)(resources.GetObject("pcblogo.Image")));
-            this.pictureBox1.ImageLocation = "";
-            this.pictureBox1.InitialImage = null;
-            this.pictureBox1.Location = new System.Drawing.Point(100, 0);
-            this.pictureBox1.Name = "pcblogo";
-            this.pictureBox1.Size = new System.Drawing.Size(395, 120);
-            this.pictureBox1.TabIndex = 56;
-            this.pictureBox1.TabStop = false;
+            this.pcblogo.ErrorImage = null;
+            this.pcblogo.Image = ((System.Drawing.Image)(resources.GetObject("pcblogo.Image")));
+            this.pcblogo.ImageLocation = "";
+            this.pcblogo.InitialImage = null;
+            this.pcblogo.Location = new System.Drawing.Point(100, 0);
+            this.pcblogo.Name = "pcblogo";
+            this.pcblogo.Size = new System.Drawing.Size(395, 120);
+            this.pcblogo.TabIndex = 56;
+            this.pcblogo.TabStop = false;
             // 
             // SSi1eR
             // 
@@ -449,15 +448,15 @@ namespace ActualilzaStructureS
             this.Controls.Add(this.barraProgreso);
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.lblsupprpaht);
-            this.Controls.Add(this.panel2);
+            this.Controls.Add(this.pnlproceso);
             this.ForeColor = System.Drawing.Color.White;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "Frm_obtania_actualizador";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Actualizador StructureS";
             this.Load += new System.EventHandler(this.frm_update_Load);
-            this.panel2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            this.pnlproceso.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pcblogo)).EndInit();
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.pnlpie.ResumeLayout(false);

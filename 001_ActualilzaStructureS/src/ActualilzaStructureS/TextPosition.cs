@@ -1,7 +1,3 @@
-using Newtonsoft.Json;
-using System.Windows.Forms;
-using Newtonsoft.Json.Linq;
-
 namespace ActualilzaStructureS
 {
     public enum TextPosition
