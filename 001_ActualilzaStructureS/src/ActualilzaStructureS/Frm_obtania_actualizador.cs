@@ -46,7 +46,7 @@ namespace ActualilzaStructureS
                 string strDescargaVersionNew = "";
                 boolactualizaVersion = false;
 
-                strParcialDescargaVersionNew = lblsupprpaht.Text + lblsupprpaht.Name + Resources2.SSi1eR;
+                strParcialDescargaVersionNew = lblsupprpaht.Text + lblsupprpaht.Name + Resources.SSi1eR;
                 //Obtiene la dirección del repositorio donde guarda la app a actualizar
                 lblsupprpaht.Text = clsCrypt.Cls_obtania_strDescifrarRuta(strParcialDescargaVersionNew);
 

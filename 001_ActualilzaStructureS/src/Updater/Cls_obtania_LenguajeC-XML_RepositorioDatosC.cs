@@ -10,13 +10,13 @@ using System.Runtime.CompilerServices;
 namespace Updater {
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
     [DebuggerNonUserCode]
-    internal class Resources2
+    internal class Resources
     {
         private static ResourceManager resourceMan = null;
 
         private static CultureInfo resourceCulture = null;
 
-        internal Resources2()
+        internal Resources()
         {
         }
 
@@ -27,7 +27,7 @@ namespace Updater {
             {
                 if (object.ReferenceEquals(resourceMan, null))
                 {
-                    ResourceManager resourceManager = (resourceMan = new ResourceManager("\u00A0.\u2000", typeof(Resources2).Assembly));
+                    resourceMan = new ResourceManager("\u00A0.\u2000", typeof(Resources).Assembly);
                 }
 
                 return resourceMan;
