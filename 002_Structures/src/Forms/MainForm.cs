@@ -495,6 +495,21 @@ namespace Structures.Forms
         }
 
         /// <summary>
+        /// Metoda vybírající v rozbalovacím seznamu pravidlo načtené partitury.
+        /// </summary>
+        private void SelectPartitionRule()
+        {
+            // FindStringExact returns -1 when the saved rule number is not among the loaded
+            // structure's rules. The current selection then stays, so a rule is still chosen
+            // when the algorithm starts.
+            Int32 ruleIndex = comboBoxRules.FindStringExact(DataService.Instance.GetPartition().SelectedRule.ToString());
+            if (ruleIndex >= 0)
+            {
+                comboBoxRules.SelectedIndex = ruleIndex;
+            }
+        }
+
+        /// <summary>
         /// Metoda pro kreslení mřížky.
         /// </summary>
         private void DrawGrid()
@@ -727,14 +742,7 @@ namespace Structures.Forms
 
                     // Aktualizujeme popisky vstupních polí a nastavení.
                     numericUpDownCoefficient.Value = (decimal)DataService.Instance.GetPartition().Coefficient;
-                    // FindStringExact returns -1 when the saved rule number is not among the
-                    // loaded structure's rules. The current selection then stays, so a rule is
-                    // still chosen when the algorithm starts.
-                    Int32 ruleIndex = comboBoxRules.FindStringExact(DataService.Instance.GetPartition().SelectedRule.ToString());
-                    if (ruleIndex >= 0)
-                    {
-                        comboBoxRules.SelectedIndex = ruleIndex;
-                    }
+                    SelectPartitionRule();
                     labelPicture.Hide();
                     pictureBoxPicture.Image = null;
                     buttonBackToPreviousPartition.Hide();
@@ -839,11 +847,7 @@ namespace Structures.Forms
                     {
                         // Aktualizujeme popisky vstupních polí a nastavení.
                         numericUpDownCoefficient.Value = (decimal)DataService.Instance.GetPartition().Coefficient;
-                        Int32 ruleIndex = comboBoxRules.FindStringExact(DataService.Instance.GetPartition().SelectedRule.ToString());
-                        if (ruleIndex >= 0)
-                        {
-                            comboBoxRules.SelectedIndex = ruleIndex;
-                        }
+                        SelectPartitionRule();
                         labelPicture.Hide();
                         pictureBoxPicture.Image = null;
                         buttonBackToPreviousPartition.Hide();
